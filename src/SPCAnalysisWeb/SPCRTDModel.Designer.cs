@@ -1,9 +1,12 @@
+[assembly: System.Data.Entity.Core.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipAttribute("RTDDATASTOREModel", "FK_Measurment_Parameter", "Parameter", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(SPCAnalysisWeb.DBLayer.Parameter), "Measurment", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(SPCAnalysisWeb.DBLayer.Measurment), true)]
+
 namespace SPCAnalysisWeb.DBLayer
 {
   using System;
-  using System.Data.EntityClient;
-  using System.Data.Objects;
-  using System.Data.Objects.DataClasses;
+  using System.Data.Entity.Core.EntityClient;
+  using System.Data.Entity.Core.Objects;
+  using System.Data.Entity.Core.Objects.DataClasses;
   using System.Xml.Serialization;
 
   /// <summary>

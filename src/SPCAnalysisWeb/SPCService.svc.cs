@@ -81,11 +81,11 @@ namespace SPCAnalysisWeb
     {
       try
       {
-        int parameterId = -1;
         RTDDATASTOREEntities rtdStore = new RTDDATASTOREEntities();
 
         foreach(MeasurementSummary m in parray)
         {
+          int parameterId = -1;
           var searchparam = from p in rtdStore.Parameters
                             where
                             (
