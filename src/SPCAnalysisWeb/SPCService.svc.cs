@@ -28,7 +28,7 @@ namespace SPCAnalysisWeb
       if(!DateTime.TryParse(measFilter.DateFrom, out dateFrom))
         return null;
 
-      DateTime dateTo = DateTime.Now;
+      DateTime dateTo;
 
       if(!DateTime.TryParse(measFilter.DateTo, out dateTo))
         return null;
